@@ -1,0 +1,41 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace JYKernel.Tests
+{
+    public class CPUtilityTests
+    {
+        static CPUtilityTests()
+        {
+            // Other.dll holds the same bytes, so it has no Other.Plugins type.
+            string dll = typeof(Hello.Plugins).Assembly.Location;
+            Directory.CreateDirectory(CPUtility.strPlugin);
+            File.Copy(dll, CPUtility.strPlugin + "Hello.dll", true);
+            File.Copy(dll, CPUtility.strPlugin + "Other.dll", true);
+            File.WriteAllBytes(CPUtility.strPlugin + "Empty.dll", new byte[0]);
+        }
+
+        [Theory]
+        [InlineData("Hello")]
+        [InlineData("Hello.dll")]
+        public void LoadDllReturnsTheModule(string name)
+        {
+            Assert.Equal("Hello", CPUtility.LoadDll(name).Name);
+        }
+
+        [Theory]
+        [InlineData("Missing")]
+        [InlineData("Empty")]
+        public void LoadDllGivesNullForMissingOrEmptyFile(string name)
+        {
+            Assert.Null(CPUtility.LoadDll(name));
+        }
+
+        [Fact]
+        public void LoadDllThrowsWhenThePluginsTypeIsMissing()
+        {
+            Assert.ThrowsAny<Exception>(() => CPUtility.LoadDll("Other"));
+        }
+    }
+}
