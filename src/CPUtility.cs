@@ -31,7 +31,7 @@ namespace JYKernel
             // "Foo" becomes file "Foo.dll" and type "Foo.Plugins", and "Foo.dll" gives the same
             // pair; the ".dll" test is case-sensitive.
             string strExtName = strDllName;
-            if (strExtName.Substring(strExtName.Length - 4) != ".dll")
+            if (!strExtName.EndsWith(".dll"))
             {
                 strExtName = strExtName + ".dll";
             }

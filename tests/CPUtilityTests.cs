@@ -25,7 +25,7 @@ namespace JYKernel.Tests
         }
 
         [Theory]
-        [InlineData("Missing")]
+        [InlineData("Foo")]
         [InlineData("Empty")]
         public void LoadDllGivesNullForMissingOrEmptyFile(string name)
         {
