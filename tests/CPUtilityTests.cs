@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
 namespace JYKernel.Tests
@@ -36,6 +38,26 @@ namespace JYKernel.Tests
         public void LoadDllThrowsWhenThePluginsTypeIsMissing()
         {
             Assert.ThrowsAny<Exception>(() => CPUtility.LoadDll("Other"));
+        }
+
+        [Fact]
+        public void ShowPutsTheFormInThePanelThenHidesAndDisposesIt()
+        {
+            Form form = new Form();
+            DockPanel panel = new DockPanel { Dock = DockStyle.Fill, DocumentStyle = DocumentStyle.DockingWindow };
+            panel.Theme = new StandInTheme(panel.Theme);
+            form.Controls.Add(panel);
+            form.Show();
+            IPugins module = CPUtility.LoadDll("Hello");
+            string[] param = { "a" };
+            module.Show(panel, DockState.Document, module.FrmUrl, param);
+            DockContent content = (DockContent)panel.Contents[0];
+            Assert.Same(param, content.Tag);
+            module.Hide();
+            Assert.True(content.IsHidden);
+            module.Dispose();
+            Assert.True(content.IsDisposed);
+            form.Dispose();
         }
     }
 }
