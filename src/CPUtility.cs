@@ -76,10 +76,12 @@ namespace JYKernel
                 byte[] bytes = null;
                 return bytes;
             }
-            FileStream fileStream = new FileStream(strAppName, FileMode.Open, FileAccess.Read);
-            byte[] buffer = new byte[fileStream.Length];
-            fileStream.Read(buffer, 0, (int)fileStream.Length);
-            return buffer;
+            using (FileStream fileStream = new FileStream(strAppName, FileMode.Open, FileAccess.Read))
+            {
+                byte[] buffer = new byte[fileStream.Length];
+                fileStream.Read(buffer, 0, (int)fileStream.Length);
+                return buffer;
+            }
         }
         public static Assembly doOnAssemblyResolve(object sender, ResolveEventArgs args)
         {

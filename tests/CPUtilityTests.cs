@@ -24,6 +24,7 @@ namespace JYKernel.Tests
         public void LoadDllReturnsTheModule(string name)
         {
             Assert.Equal("Hello", CPUtility.LoadDll(name).Name);
+            File.OpenWrite(CPUtility.strPlugin + "Hello.dll").Dispose();
         }
 
         [Theory]
