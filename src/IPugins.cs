@@ -14,7 +14,7 @@ namespace JYKernel
         string Manufacturer { get; }
         string Description { get; }
         string FrmUrl { get; }
-        void Show(DockPanel dockPanel, DockState globalWeifenLuoWinFormsUIDockingDockState, string frmname, string[] param);
+        void Show(DockPanel dockPanel, DockState dockState, string frmname, string[] param);
         void Activate();
         void Dispose();
         void Hide();
