@@ -54,7 +54,7 @@ namespace JYKernel
             {
                 // Attached before CreateInstance because the Base64 assembly name matches no file
                 // on disk.
-                objDomain.AssemblyResolve += new ResolveEventHandler(CPUtility.doOnAssemblyResolve);
+                objDomain.AssemblyResolve += doOnAssemblyResolve;
                 ObjectHandle objHandle = objDomain.CreateInstance(Convert.ToBase64String(bytes), strDllName + strNamespace);
                 return (IPugins)objHandle.Unwrap();
             }
@@ -73,8 +73,7 @@ namespace JYKernel
             string strAppName = strPlugin + StrAppName;
             if (!File.Exists(strAppName))
             {
-                byte[] bytes = null;
-                return bytes;
+                return null;
             }
             using (FileStream fileStream = new FileStream(strAppName, FileMode.Open, FileAccess.Read))
             {
@@ -87,8 +86,7 @@ namespace JYKernel
         {
             // Strips backslashes from the requested name, decodes the rest as Base64 and loads the
             // raw assembly bytes with no symbol data.
-            Assembly assembly = Assembly.Load(Convert.FromBase64String(args.Name.Replace(@"\", "")), null);
-            return assembly;
+            return Assembly.Load(Convert.FromBase64String(args.Name.Replace(@"\", "")), null);
         }
     }
 }
