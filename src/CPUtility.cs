@@ -68,9 +68,9 @@ namespace JYKernel
                 throw ex;
             }
         }
-        private static byte[] getAppDll(string StrAppName)
+        private static byte[] getAppDll(string strFileName)
         {
-            string strAppName = strPlugin + StrAppName;
+            string strAppName = strPlugin + strFileName;
             if (!File.Exists(strAppName))
             {
                 return null;
